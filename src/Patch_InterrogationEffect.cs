@@ -1,7 +1,6 @@
 /*
- * Runs after each TryInteractWith call, whether or not the interaction succeeded. When the
- * recipient is a prisoner in interrogation mode, it extracts intel with the initiator as
- * interrogator.
+ * Runs after each successful TryInteractWith call. When the recipient is a prisoner in
+ * interrogation mode without the cooldown, it extracts intel with the initiator as interrogator.
  */
 using HarmonyLib;
 using RimWorld;
@@ -13,9 +12,10 @@ namespace SelneDex
     public static class Patch_InterrogationEffect
     {
         [HarmonyPostfix]
-        public static void Postfix(Pawn ___pawn, Pawn recipient)
+        public static void Postfix(bool __result, Pawn ___pawn, Pawn recipient)
         {
-            if (recipient.IsPrisoner && recipient.guest?.ExclusiveInteractionMode?.defName == "Syterio_Interrogate")
+            if (__result && recipient.IsPrisoner && recipient.guest?.ExclusiveInteractionMode?.defName == "Syterio_Interrogate"
+                && !recipient.health.hediffSet.HasHediff(SyterioDefOf.Syterio_InterrogationCooldown))
             {
                 InterrogationUtility.ExecuteIntelExtraction(___pawn, recipient);
             }

@@ -61,7 +61,7 @@ public abstract class JobDriver
         if (ended) return;
         var toil = toils.Current;
         toil.tickAction?.Invoke();
-        if (toil.defaultCompleteMode == ToilCompleteMode.PatherArrival) pawn.Position = TargetA.Thing.Position with { x = TargetA.Thing.Position.x - 1 };
+        if (toil.defaultCompleteMode == ToilCompleteMode.PatherArrival) pawn.Position = TargetA.Thing.Position;
         if (toil.defaultCompleteMode != ToilCompleteMode.Delay || --ticksLeft == 0) NextToil();
     }
 

@@ -8,7 +8,7 @@ using Verse;
 
 namespace SelneDex
 {
-    public class CompUseEffect_RevealWorkCamp : RimWorld.CompUseEffect
+    public class CompUseEffect_RevealWorkCamp : CompUseEffect
     {
         public override void DoEffect(Pawn usedBy)
         {

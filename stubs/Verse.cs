@@ -95,7 +95,7 @@ public class Pawn : ThingWithComps
     public Pawn() => interactions = new(this);
     public bool IsPrisoner => guest != null;
 
-    public bool CanReserve(LocalTargetInfo target, int maxPawns, int stackCount, Def layer, bool ignoreOtherReservations) => (target.Thing.reservedBy ?? this) == this;
+    public bool CanReserve(LocalTargetInfo target, int maxPawns, int stackCount, Def layer, bool ignoreOtherReservations) => target.Thing.reservedBy is null || target.Thing.reservedBy == this;
 
     public bool Reserve(LocalTargetInfo target, Job job, int maxPawns, int stackCount, Def layer, bool errorOnFailed) => CanReserve(target, maxPawns, stackCount, layer, false) && (target.Thing.reservedBy = this) == this;
 }
